@@ -640,8 +640,8 @@ namespace com1005
     public class Log
     {
         /// <summary>
-        /// True means the detailed log is switched off, not on: WriteLogMx returns at once when it
-        /// is set. It starts false, so detailed logging runs until CheckLog finds the marker file.
+        /// True means the detailed log is open: WriteLogMx writes only while it is set. It starts
+        /// false, so nothing is written to the detailed log until CheckLog finds the marker file.
         /// </summary>
         internal static bool isOpen = false;
         /// <summary>
@@ -660,11 +660,10 @@ namespace com1005
                 // working directory, so the log lands beside the DLL or EXE wherever the process
                 // was started from.
                 string path = Assembly.GetExecutingAssembly().Location.ToString();
-                // Everything after the last backslash is cut off and the file name appended.
-                // Example: C:\App\com1005.dll gives C:\App\com.txt. If the location held no
-                // backslash, LastIndexOf would return -1, Substring would throw, and the catch
-                // below would drop the line.
-                path = path.Substring(0, path.LastIndexOf('\\')) + @"\com.txt";
+                // Everything after the last directory separator of the platform is cut off and the
+                // file name appended. Example: C:\App\com1005.dll gives C:\App\com.txt on Windows,
+                // /app/com1005.dll gives /app/com.txt under Mono on Linux.
+                path = path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar)) + Path.DirectorySeparatorChar + "com.txt";
                 // Creates an empty file first and closes the stream at once, so the handle is
                 // released before the writer below opens the same path. The append writer would
                 // also create a missing file, so this step only makes sure the file exists.
@@ -690,8 +689,8 @@ namespace com1005
             { }
         }
         /// <summary>
-        /// Appends one line to Log.txt beside the program, unless the mx.txt marker has switched
-        /// the detailed log off through CheckLog. Apart from the file name and the isOpen check, it
+        /// Appends one line to Log.txt beside the program, but only while the mx.txt marker has
+        /// switched the detailed log on through CheckLog. Apart from the file name and the isOpen check, it
         /// works the same way as WriteLog.
         /// </summary>
         public static void WriteLogMx(string ex)
@@ -700,11 +699,11 @@ namespace com1005
             {
                 // Checked before the path is built, so when the detailed log is off no file is
                 // touched or created at all.
-                if (isOpen) { return; }
+                if (!isOpen) { return; }
                 string path = Assembly.GetExecutingAssembly().Location.ToString();
                 // Derived the same way as in WriteLog. Example: C:\App\com1005.dll gives
                 // C:\App\Log.txt.
-                path = path.Substring(0, path.LastIndexOf('\\')) + @"\Log.txt";
+                path = path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar)) + Path.DirectorySeparatorChar + "Log.txt";
                 if (!File.Exists(path))
                 {
                     FileStream fileFs = new FileStream(path, FileMode.Create, FileAccess.Write);
@@ -721,7 +720,7 @@ namespace com1005
         }
         /// <summary>
         /// Sets isOpen from whether mx.txt exists in the program's folder: present means WriteLogMx
-        /// writes nothing, absent means it writes again. The flag changes only when this method is
+        /// writes, absent means it writes nothing. The flag changes only when this method is
         /// called, so creating or deleting the marker file takes effect at the next call, not at
         /// once. Unlike the two writers, this method has no try/catch, so an error in building the
         /// path reaches the caller.
@@ -730,7 +729,7 @@ namespace com1005
         {
 
             string path = Assembly.GetExecutingAssembly().Location.ToString();
-            path = path.Substring(0, path.LastIndexOf('\\')) + @"\mx.txt";
+            path = path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar)) + Path.DirectorySeparatorChar + "mx.txt";
             if (File.Exists(path))
             {
                 isOpen = true;
