@@ -659,7 +659,7 @@ namespace com1005
                 // The folder is taken from the executing assembly's file location, not the current
                 // working directory, so the log lands beside the DLL or EXE wherever the process
                 // was started from.
-                string path = Assembly.GetExecutingAssembly().Location.ToString();
+                string path = Assembly.GetExecutingAssembly().Location;
                 // Everything after the last directory separator of the platform is cut off and the
                 // file name appended. Example: C:\App\com1005.dll gives C:\App\com.txt on Windows,
                 // /app/com1005.dll gives /app/com.txt under Mono on Linux.
@@ -700,7 +700,7 @@ namespace com1005
                 // Checked before the path is built, so when the detailed log is off no file is
                 // touched or created at all.
                 if (!isOpen) { return; }
-                string path = Assembly.GetExecutingAssembly().Location.ToString();
+                string path = Assembly.GetExecutingAssembly().Location;
                 // Derived the same way as in WriteLog. Example: C:\App\com1005.dll gives
                 // C:\App\Log.txt.
                 path = path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar)) + Path.DirectorySeparatorChar + "Log.txt";
@@ -728,7 +728,7 @@ namespace com1005
         public static void CheckLog()
         {
 
-            string path = Assembly.GetExecutingAssembly().Location.ToString();
+            string path = Assembly.GetExecutingAssembly().Location;
             path = path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar)) + Path.DirectorySeparatorChar + "mx.txt";
             if (File.Exists(path))
             {
